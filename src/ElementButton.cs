@@ -4,8 +4,8 @@ using UnityEngine.EventSystems;
 using UnityEngine.Events;
 
 /// <summary>
-/// Gaze button that only registers an empty PointerEnter entry; the exit entry from the base still
-/// ends the action.
+/// Gaze button: the player clicks its Button once the gaze has rested on it; the exit entry from the
+/// base ends the action.
 /// </summary>
 public class ElementButton : Element
 {
@@ -16,7 +16,7 @@ public class ElementButton : Element
         EventTrigger.Entry entryEnter = new EventTrigger.Entry();
         entryEnter.eventID = EventTriggerType.PointerEnter;
         
-        // The entry has no listener, so entering does nothing.
+        entryEnter.callback.AddListener((eventData) => { player.OnActionNoUseItem(UseButton); });
         trigger.triggers.Add(entryEnter);
     }
     void UseButton(bool success)

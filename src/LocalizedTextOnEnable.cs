@@ -13,12 +13,17 @@ public class LocalizedTextOnEnable : MonoBehaviour
     public string key;
     void OnEnable()
     {
+        LocalizationManager.OnForceLoadKey += ResetKey;
         if(LocalizationManager.Instance.GetIsReady())
         {
             Text data = GetComponent<Text>();
             data.text = LocalizationManager.Instance.GetLocalizedValue(key);
 
         }
+    }
+    void OnDisable()
+    {
+        LocalizationManager.OnForceLoadKey -= ResetKey;
     }
     public void ResetKey()
     {
