@@ -44,6 +44,7 @@ public class ElementOpenDoorMetal : ElementUseNoItem
     protected void ShowInformationText()
     {
         informationText.GetComponent<LocalizedTextOnEnable>().key = keyText;
+        informationText.GetComponent<LocalizedTextOnEnable>().ResetKey();
         informationText.gameObject.SetActive(true);
     }
 }

@@ -19,6 +19,7 @@ public class ElementRadioNoItem : ElementUseNoItem
         if (isRadioOn == false)
         {
             informationText.GetComponent<LocalizedTextOnEnable>().key = keyText;
+            informationText.GetComponent<LocalizedTextOnEnable>().ResetKey();
             informationText.gameObject.SetActive(true);
         }
         else

@@ -26,12 +26,13 @@ public abstract class ElementUseItem : Element
     }
     protected abstract void UseItem(bool success);
     /// <summary>
-    /// The key is set and the fade reset before activation, so OnEnable shows the new text at full
-    /// visibility.
+    /// The key is set, the text refreshed and the fade reset, so the new text shows at full
+    /// visibility even while an older hint is still shown.
     /// </summary>
     protected void ShowInformationText()
     {
         informationText.GetComponent<LocalizedTextOnEnable>().key = keyText;
+        informationText.GetComponent<LocalizedTextOnEnable>().ResetKey();
         informationText.GetComponent<InformationText>().ResetFade();
         informationText.gameObject.SetActive(true);
     }

@@ -94,6 +94,7 @@ public class PlayerController : MonoBehaviour
     public void OnPushButton(Action<bool> callback, string keyText)
     {
         informationText.GetComponent<LocalizedTextOnEnable>().key = keyText;
+        informationText.GetComponent<LocalizedTextOnEnable>().ResetKey();
         informationText.gameObject.SetActive(true);
         StartAction(() => callback(true));
     }

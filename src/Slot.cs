@@ -29,7 +29,7 @@ public class Slot : MonoBehaviour
     public void RemoveItem()
     {
         itemSlot = null;
-        // The image stays enabled; OnEnable hides it once the slot is empty.
+        imageSlot.enabled = false;
         imageSlot.sprite = null;
 
     }

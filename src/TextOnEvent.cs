@@ -40,6 +40,7 @@ public class TextOnEvent : MonoBehaviour
     void LaunchText()
     {
         infoText.GetComponent<LocalizedTextOnEnable>().key = loadText;
+        infoText.GetComponent<LocalizedTextOnEnable>().ResetKey();
         infoText.gameObject.SetActive(true);
     }
 }
