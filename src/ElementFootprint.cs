@@ -57,7 +57,7 @@ public class ElementFootprint : Element
         {
             for (int i = 0; i < collidersForDesactive.Length; i++)
             {
-                if (collidersForDesactive[i] && collidersForDesactive[i])
+                if (collidersForDesactive[i])
                 {
                     collidersForDesactive[i].enabled = false;
                 }
