@@ -12,7 +12,7 @@ public class ElementOpenBox : ElementUseItem
     {
         if (success == true)
         {
-            lid_box.gameObject.SetActive(false);
+            lid_box.SetActive(false);
             // Removes only this object's trigger, which must be the one the base found in the
             // parent chain.
             Destroy(GetComponent<EventTrigger>());

@@ -41,7 +41,6 @@ namespace UnityEngine
         internal List<Component> components = new List<Component>();
         internal bool kept;
         public Transform transform;
-        public GameObject gameObject => this;
         public bool activeSelf { get; private set; } = true;
         public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
