@@ -9,9 +9,9 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// The jobs of shared/jobs.md, played through the start's scenes and commands as a player would.
+/// What the game does, played through the start's scenes and commands as a player would.
 /// </summary>
-public class JobTests
+public class GameTests
 {
     static GameObject Find(string name) => GameObject.all.Find(o => o.name == name);
     static string TextOf(string name) => Find(name).GetComponent<Text>().text;
